@@ -79,6 +79,10 @@ public class DigTests : Scene {
 		for (int i = 1; i <= 5; i++) Do("drag wood" + i + " -4 1.5");
 		Do("wait 0.1");
 		Assert.Equal(5, Find("fence").childCount);
+		Assert.Equal(1.5f, Find("wood1").position.y, 2);
+		var size = Find("wood1").localScale.x;
+		Do("wait 0.1");
+		Assert.Equal(size, Find("wood1").localScale.x);
 		Assert.True(On("item2") && !On("item3"));
 		Do("press item2", "wait 3.2");
 		for (int i = 1; i <= 11; i++) Do("drag brick" + i + " -1 1.3");
