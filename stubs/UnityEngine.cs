@@ -22,6 +22,7 @@ namespace UnityEngine {
 			objects.Clear();
 			routines.Clear();
 			frame = 0;
+			level = -1;
 		}
 
 		public static void LoadAfterFrame (int n) { level = n; }
@@ -160,9 +161,8 @@ namespace UnityEngine {
 	}
 
 	public class ParticleSystem : Component {
-		public bool isPlaying;
-		public void Play () { isPlaying = true; Engine.Say("particles", gameObject.name); }
-		public void Stop () { isPlaying = false; }
+		public void Play () { Engine.Say("particles", gameObject.name); }
+		public void Stop () { }
 	}
 
 	/// <summary>The screen is the world plane here.</summary>
