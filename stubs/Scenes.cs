@@ -23,20 +23,22 @@ public static class Scenes {
 		return g;
 	}
 
-	static void Sprite (string name, float x, float y, string parent = null, float scale = 1f, float alpha = 1f) {
-		Make(name, x, y, parent, scale).AddComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, alpha);
+	static GameObject Sprite (string name, float x, float y, string parent = null, float scale = 1f, float alpha = 1f) {
+		var g = Make(name, x, y, parent, scale);
+		g.AddComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, alpha);
+		return g;
 	}
 
 	static void Sound (string name) { Make(name).AddComponent<AudioSource>(); }
 
 	static void Effect (string name) {
-		Make(name).AddComponent<AudioSource>();
-		GameObject.Find(name).AddComponent<ParticleSystem>();
+		var g = Make(name);
+		g.AddComponent<AudioSource>();
+		g.AddComponent<ParticleSystem>();
 	}
 
 	static void Button (string name, float x, float y, string parent, string message, string release = null, object value = null, float scale = 1f) {
-		Sprite(name, x, y, parent, scale);
-		var button = GameObject.Find(name).AddComponent<tk2dButton>();
+		var button = Sprite(name, x, y, parent, scale).AddComponent<tk2dButton>();
 		button.targetObject = script;
 		button.messageName = message;
 		button.releaseMessage = release;
