@@ -14,15 +14,16 @@ public static class Program {
 		var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length < 2) return;
 		var target = GameObject.Find(words[1]);
+		if (target == null && words[0] != "wait") return;
 		switch (words[0]) {
 		case "wait":
 			for (int i = (int)Math.Round(float.Parse(words[1]) / Engine.Step); i > 0; i--) Engine.Frame();
 			break;
 		case "press":
-			target?.GetComponent<tk2dButton>()?.Press();
+			target.GetComponent<tk2dButton>()?.Press();
 			break;
 		case "release":
-			target?.GetComponent<tk2dButton>()?.Release();
+			target.GetComponent<tk2dButton>()?.Release();
 			break;
 		case "drag":
 			var from = target.transform.position;
