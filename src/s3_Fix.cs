@@ -13,7 +13,7 @@ public class s3_Fix : MonoBehaviour {
 	/// static value outlives a scene reload.
 	/// </summary>
 	public static int Tool;
-	bool checlTiles;
+	bool checkTiles;
 	int frames;
 	bool check;
 
@@ -23,7 +23,7 @@ public class s3_Fix : MonoBehaviour {
 		Tool = 0;
 		frames = 0;
 		check = false;
-		checlTiles = false;
+		checkTiles = false;
 
 		GameObject.Find ("valve").GetComponent<tk2dButton> ().enabled = false;
 		// tool
@@ -350,9 +350,9 @@ public class s3_Fix : MonoBehaviour {
 	void Update () {
 		// Set every frame so the screen stays in landscape-left whatever the device rotation.
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
-		// Fires once when both tiles have been dropped under "tiles"; checlTiles stops the truck
+		// Fires once when both tiles have been dropped under "tiles"; checkTiles stops the truck
 		// from being started again on later frames.
-		if (GameObject.Find ("tiles").transform.childCount == 2 && !checlTiles) {
+		if (GameObject.Find ("tiles").transform.childCount == 2 && !checkTiles) {
 			iTween.MoveTo(GameObject.Find("truck"), iTween.Hash("x", 0.36f , "y", -0.76f ,"delay", 0.4f, "islocal", true, "time", 4f, "easetype", iTween.EaseType.linear,"oncomplete","pointer","oncompletetarget",gameObject));
 			// The truck sound starts 1 s in, so it begins after the 0.4 s delay on the move.
 			Invoke ("trucksoundplay", 1f);
@@ -360,7 +360,7 @@ public class s3_Fix : MonoBehaviour {
 			for(int i = 1; i <= 3; i++){
 				iTween.RotateTo(GameObject.Find("tire"+i), iTween.Hash("z", -1080f , "islocal", true, "time", 3f, "easetype", iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 			}
-			checlTiles = true;
+			checkTiles = true;
 		}
 
 		if (check) {
