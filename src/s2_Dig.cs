@@ -9,7 +9,7 @@ public class s2_Dig : MonoBehaviour {
 	
 	int fill;
 	float dec;
-	bool woodCheck,bricksCheck,structrCheck;
+	bool woodCheck,bricksCheck,structureCheck;
 	int Drags;
 	
 	void Start () {
@@ -18,7 +18,7 @@ public class s2_Dig : MonoBehaviour {
 		woodCheck = false;
 		Drags = 0;
 		bricksCheck = false;
-		structrCheck = false;
+		structureCheck = false;
 		// All four arrow buttons start disabled and half transparent; only down is unlocked after
 		// the truck arrives.
 		GameObject.Find("left").GetComponent<tk2dButton>().enabled = false;
@@ -334,12 +334,12 @@ public class s2_Dig : MonoBehaviour {
 		
 		// The structure is counted as a twelfth child of bricks, so 12 children means the scene is
 		// complete.
-		if((GameObject.Find("bricks").transform.childCount==12) && structrCheck==false){
+		if((GameObject.Find("bricks").transform.childCount==12) && structureCheck==false){
 			Debug.Log("end");
 			iTween.MoveTo(GameObject.Find("next"),iTween.Hash("x",0.6f,"y",-2.29f,"islocal",true,"delay",0.5f,"time",1f,"easetype",iTween.EaseType.easeInOutBounce,"oncomplete","","oncompletetarget",this.gameObject));
 			GameObject.Find("finalstars").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("finalstars").GetComponent<AudioSource>().Play();
-			structrCheck= true;
+			structureCheck= true;
 		}
 	}
 }
